@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using RootPro.RootProCAD;
+using Application = RootPro.RootProCAD.Application;
 
 
 namespace RCAddInConvertToRpcdCS {
@@ -171,7 +172,7 @@ namespace RCAddInConvertToRpcdCS {
 					int pos = filePath.LastIndexOf(".");
 					string ext = filePath.Substring(pos + 1);
 					int extLen = ext.Length;
-					int sepPos = filePath.LastIndexOf("\\") + 1;
+					int sepPos = filePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
 					// Name without folder and extension, e.g. "C:\d\plan.a.dxf" gives pos after
 					// "plan.a", ext "dxf" and fileName "plan.a".
 					string fileName = filePath.Substring(sepPos, pathLen - sepPos - (1 + extLen));
@@ -193,8 +194,8 @@ namespace RCAddInConvertToRpcdCS {
 							string dstPath = this.WriteFilesFolderTextBox.Text;
 							// Appends a separator when the folder does not already end with one,
 							// e.g. "C:\out" becomes "C:\out\".
-							if (dstPath.LastIndexOf("\\") != dstPath.Length - 1) {
-								dstPath += "\\";
+							if (dstPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) != dstPath.Length - 1) {
+								dstPath += System.IO.Path.DirectorySeparatorChar;
 							}
 							string wrtFilePath = dstPath + fileName + ".rpcd";
 							string msgLine2 = Properties.Resources.LogMessage5 + fileName + ".rpcd";
