@@ -22,13 +22,25 @@ public class AddInTests {
 	// Runs show, and act on the newest open form once the modal loop that show starts is running.
 	internal static void WhileModal(Action show, Action<Form> act) {
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+		Exception failure = null;
 		timer.Tick += (sender, e) => {
 			timer.Stop();
-			act(System.Windows.Forms.Application.OpenForms[System.Windows.Forms.Application.OpenForms.Count - 1]);
+			Form open = System.Windows.Forms.Application.OpenForms[System.Windows.Forms.Application.OpenForms.Count - 1];
+			try {
+				act(open);
+			}
+			catch (Exception exception) {
+				// A failed assertion closes the modal form, so the test fails instead of hanging.
+				failure = exception;
+				open.Close();
+			}
 		};
 		timer.Start();
 		show();
 		timer.Dispose();
+		if (failure != null) {
+			throw failure;
+		}
 	}
 
 	static AppAddIn Attach(string addInFullPath) {
