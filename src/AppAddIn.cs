@@ -1,5 +1,6 @@
 using System;
 using System.AddIn;
+using System.Globalization;
 using System.Reflection;
 using RootPro.RootProCAD;
 using RootPro.RootProCAD.Command;
@@ -36,6 +37,7 @@ namespace RCAddInConvertToRpcdCS {
 		private void AppAddIn_Shutdown(object sender, EventArgs e) {
 			// コマンドの削除
 			CommandManager.RemoveMacroCommand(new MacroCommandCallback(this.Macro));
+			AppDomain.CurrentDomain.AssemblyResolve -= this.ResolveAssembly;
 		}
 
 		private void InternalStartup() {
@@ -67,10 +69,14 @@ namespace RCAddInConvertToRpcdCS {
 				}
 			}
 
-			// Only satellite resource assemblies for the current UI culture are probed, in a
-			// culture-named folder beside the add-in; any other request returns null and falls
-			// back to normal resolution.
-			if (asmInfo.Name.EndsWith(".resources") && asmInfo.CultureName.Equals(Thread.CurrentThread.CurrentUICulture.Name, StringComparison.OrdinalIgnoreCase)) {
+			// Only satellite resource assemblies for the current UI culture or one of its parents
+			// (resource fallback asks for "ja" after "ja-JP") are probed, in a culture-named folder
+			// beside the add-in; any other request returns null and falls back to normal resolution.
+			CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+			while (uiCulture.Parent.Name != "" && !uiCulture.Name.Equals(asmInfo.CultureName, StringComparison.OrdinalIgnoreCase)) {
+				uiCulture = uiCulture.Parent;
+			}
+			if (asmInfo.Name.EndsWith(".resources") && asmInfo.CultureName.Equals(uiCulture.Name, StringComparison.OrdinalIgnoreCase)) {
 				string sAddinDir = System.IO.Path.GetDirectoryName(this.AddInFullPath);
 				string sFileName = System.IO.Path.Combine(sAddinDir, asmInfo.CultureName);
 				sFileName = System.IO.Path.Combine(sFileName, asmInfo.Name + ".dll");

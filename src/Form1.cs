@@ -64,92 +64,97 @@ namespace RCAddInConvertToRpcdCS {
 			converting = true;
 			this.Enabled = false;
 
-			string[] ckDjcFiles = null;
-			string[] ckDxfFiles = null;
-			string[] ckDwgFiles = null;
-			string[] ckJwcFiles = null;
-			string[] ckJwwFiles = null;
-			string[] ckSfcFiles = null;
-			string[] ckP21Files = null;
+			try {
+				string[] ckDjcFiles = null;
+				string[] ckDxfFiles = null;
+				string[] ckDwgFiles = null;
+				string[] ckJwcFiles = null;
+				string[] ckJwwFiles = null;
+				string[] ckSfcFiles = null;
+				string[] ckP21Files = null;
 
-			if (DjcCheckBox.Checked) {
-				ckDjcFiles = SearchFile("DJC");
-			}
-			if (DxfCheckBox.Checked) {
-				ckDxfFiles = SearchFile("DXF");
-			}
-			if (DwgCheckBox.Checked) {
-				ckDwgFiles = SearchFile("DWG");
-			}
-			if (JwcCheckBox.Checked) {
-				ckJwcFiles = SearchFile("JWC");
-			}
-			if (JwwCheckBox.Checked) {
-				ckJwwFiles = SearchFile("JWW");
-			}
-			if (SfcCheckBox.Checked) {
-				ckSfcFiles = SearchFile("SFC");
-			}
-			if (P21CheckBox.Checked) {
-				ckP21Files = SearchFile("P21");
-			}
+				if (DjcCheckBox.Checked) {
+					ckDjcFiles = SearchFile("DJC");
+				}
+				if (DxfCheckBox.Checked) {
+					ckDxfFiles = SearchFile("DXF");
+				}
+				if (DwgCheckBox.Checked) {
+					ckDwgFiles = SearchFile("DWG");
+				}
+				if (JwcCheckBox.Checked) {
+					ckJwcFiles = SearchFile("JWC");
+				}
+				if (JwwCheckBox.Checked) {
+					ckJwwFiles = SearchFile("JWW");
+				}
+				if (SfcCheckBox.Checked) {
+					ckSfcFiles = SearchFile("SFC");
+				}
+				if (P21CheckBox.Checked) {
+					ckP21Files = SearchFile("P21");
+				}
 
-			// 処理対象ファイル数
-			readFilesCount = 0;
-			if (ckDjcFiles != null) {
-				readFilesCount += ckDjcFiles.Length;
-			}
-			if (ckDxfFiles != null) {
-				readFilesCount += ckDxfFiles.Length;
-			}
-			if (ckDwgFiles != null) {
-				readFilesCount += ckDwgFiles.Length;
-			}
-			if (ckJwcFiles != null) {
-				readFilesCount += ckJwcFiles.Length;
-			}
-			if (ckJwwFiles != null) {
-				readFilesCount += ckJwwFiles.Length;
-			}
-			if (ckSfcFiles != null) {
-				readFilesCount += ckSfcFiles.Length;
-			}
-			if (ckP21Files != null) {
-				readFilesCount += ckP21Files.Length;
-			}
+				// 処理対象ファイル数
+				readFilesCount = 0;
+				if (ckDjcFiles != null) {
+					readFilesCount += ckDjcFiles.Length;
+				}
+				if (ckDxfFiles != null) {
+					readFilesCount += ckDxfFiles.Length;
+				}
+				if (ckDwgFiles != null) {
+					readFilesCount += ckDwgFiles.Length;
+				}
+				if (ckJwcFiles != null) {
+					readFilesCount += ckJwcFiles.Length;
+				}
+				if (ckJwwFiles != null) {
+					readFilesCount += ckJwwFiles.Length;
+				}
+				if (ckSfcFiles != null) {
+					readFilesCount += ckSfcFiles.Length;
+				}
+				if (ckP21Files != null) {
+					readFilesCount += ckP21Files.Length;
+				}
 
-			progressBarForm = new ProgressBarForm(this);
-			progressBarForm.progressBar1.Value = 0;
-			// Maximum is the total over all chosen formats; with no matching files it is zero and
-			// the loops do nothing.
-			progressBarForm.progressBar1.Maximum = readFilesCount;
-			progressBarForm.progressBar1.Step = 1;
-			progressBarForm.counterLabel.Text = "";
-			progressBarForm.counterLabel.Visible = true;
-			progressBarForm.msgLabel.Text = "";
-			progressBarForm.msgLabel.Visible = true;
-			progressBarForm.Show(this);
+				progressBarForm = new ProgressBarForm(this);
+				progressBarForm.progressBar1.Value = 0;
+				// Maximum is the total over all chosen formats; with no matching files it is zero and
+				// the loops do nothing.
+				progressBarForm.progressBar1.Maximum = readFilesCount;
+				progressBarForm.progressBar1.Step = 1;
+				progressBarForm.counterLabel.Text = "";
+				progressBarForm.counterLabel.Visible = true;
+				progressBarForm.msgLabel.Text = "";
+				progressBarForm.msgLabel.Visible = true;
+				progressBarForm.Show(this);
 			
 
-			// 読込ファイルを1件づつ読込・保存する
-			if ((ckDjcFiles != null && !ReadWriteFile(ckDjcFiles)) ||
-					(ckDxfFiles != null && !ReadWriteFile(ckDxfFiles)) ||
-					(ckDwgFiles != null && !ReadWriteFile(ckDwgFiles)) ||
-					(ckJwcFiles != null && !ReadWriteFile(ckJwcFiles)) ||
-					(ckJwwFiles != null && !ReadWriteFile(ckJwwFiles)) ||
-					(ckSfcFiles != null && !ReadWriteFile(ckSfcFiles)) ||
-					(ckP21Files != null && !ReadWriteFile(ckP21Files))) {
-				LogTextBox.AppendText(Properties.Resources.LogMessage3);	
+				// 読込ファイルを1件づつ読込・保存する
+				if ((ckDjcFiles != null && !ReadWriteFile(ckDjcFiles)) ||
+						(ckDxfFiles != null && !ReadWriteFile(ckDxfFiles)) ||
+						(ckDwgFiles != null && !ReadWriteFile(ckDwgFiles)) ||
+						(ckJwcFiles != null && !ReadWriteFile(ckJwcFiles)) ||
+						(ckJwwFiles != null && !ReadWriteFile(ckJwwFiles)) ||
+						(ckSfcFiles != null && !ReadWriteFile(ckSfcFiles)) ||
+						(ckP21Files != null && !ReadWriteFile(ckP21Files))) {
+					LogTextBox.AppendText(Properties.Resources.LogMessage3);	
+				}
+				else {
+					LogTextBox.AppendText(Properties.Resources.LogMessage1);	
+				}
 			}
-			else {
-				LogTextBox.AppendText(Properties.Resources.LogMessage1);	
+			finally {
+				// Also runs when searching, opening or saving throws, so the form can be closed
+				// again. The progress window, if one was made, is closed only while converting is
+				// still set; both flags are then reset so the next run starts unstopped.
+				this.Enabled = true;
+				if (converting && progressBarForm != null) progressBarForm.Close();
+				converting = false;
+				stopRequest = false;
 			}
-			this.Enabled = true;
-			// The progress window is closed only while converting is still set; both flags are
-			// then reset so the next run starts unstopped.
-			if (converting) progressBarForm.Close();
-			converting = false;
-			stopRequest = false;
 		}
 
 		private string[] SearchFile(string ext) {

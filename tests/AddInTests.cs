@@ -83,12 +83,12 @@ public class AddInTests {
 	}
 
 	[Fact]
-	public void ResolverLoadsSatellitesOfTheCurrentUICultureOnly() {
+	public void ResolverLoadsSatellitesOfTheCurrentUICultureAndItsParentsOnly() {
 		string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		foreach (string culture in new[] { "ja-JP", "de-DE" }) {
+		foreach (string culture in new[] { "ja-JP", "de-DE", "ja" }) {
 			Directory.CreateDirectory(Path.Combine(dir, culture));
 			// Compiled to disk only, so the satellite is not loaded before it is asked for.
-			CompilerParameters options = new CompilerParameters { OutputAssembly = Path.Combine(dir, culture, "Probe.resources.dll") };
+			CompilerParameters options = new CompilerParameters { OutputAssembly = Path.Combine(dir, culture, (culture == "ja" ? "Parent" : "Probe") + ".resources.dll") };
 			Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, "[assembly: System.Reflection.AssemblyCulture(\"" + culture + "\")]").Errors.HasErrors);
 		}
 		AppAddIn addIn = Attach(Path.Combine(dir, "RCAddInConvertToRpcdCS.dll"));
@@ -98,6 +98,8 @@ public class AddInTests {
 			Assert.ThrowsAny<IOException>(() => Assembly.Load("Probe.resources, Culture=de-DE"));
 			Assembly satellite = Assembly.Load("Probe.resources, Culture=ja-JP");
 			Assert.Equal(Path.Combine(dir, "ja-JP", "Probe.resources.dll"), satellite.Location);
+			// Resource fallback asks for the parent culture's satellite next.
+			Assert.Equal(Path.Combine(dir, "ja", "Parent.resources.dll"), Assembly.Load("Parent.resources, Culture=ja").Location);
 		}
 		finally {
 			Thread.CurrentThread.CurrentUICulture = uiCulture;

@@ -62,6 +62,14 @@ public class Form1Tests : IDisposable {
 		Assert.Contains(AddInTests.Res("LogMessage4") + "A.DXF" + Environment.NewLine, log);
 		Assert.Contains(AddInTests.Res("LogMessage5") + "B.rpcd" + Environment.NewLine, log);
 		Assert.EndsWith(AddInTests.Res("LogMessage1"), log);
+
+		// A target that can't be written ends the run: the progress window closes and so can the dialog.
+		File.Delete(Path.Combine(writeDir, "A.rpcd"));
+		Directory.CreateDirectory(Path.Combine(writeDir, "A.rpcd"));
+		Assert.Throws<UnauthorizedAccessException>(() => Exec());
+		Assert.Empty(System.Windows.Forms.Application.OpenForms.OfType<ProgressBarForm>());
+		form.Close();
+		Assert.True(form.IsDisposed);
 	}
 
 	[Fact]

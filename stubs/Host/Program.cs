@@ -33,6 +33,8 @@ static class Program {
 		}
 		window.Controls.Add(panel);
 		window.FormClosed += (sender, e) => addIn.Detach();
+		// An error in the add-in's command is shown and the host goes on, as a host on Windows does.
+		System.Windows.Forms.Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message, "Host");
 		System.Windows.Forms.Application.Run(window);
 	}
 }
