@@ -20,11 +20,11 @@ namespace RCAddInConvertToRpcdCS {
 		}
 
 		private void ReadFolderBrowserDlgButton_Click(object sender, EventArgs e) {
-			string dstDir = ReadFilesFolderTextBox.Text;
-			if (dstDir == "") {
-				dstDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+			string srcDir = ReadFilesFolderTextBox.Text;
+			if (srcDir == "") {
+				srcDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 			}
-			this.ReadFolderBrowserDlg.SelectedPath = dstDir;
+			this.ReadFolderBrowserDlg.SelectedPath = srcDir;
 			this.ReadFolderBrowserDlg.ShowNewFolderButton = false;
 			if (this.ReadFolderBrowserDlg.ShowDialog() == DialogResult.OK) {
 				ReadFilesFolderTextBox.Text = this.ReadFolderBrowserDlg.SelectedPath;
